@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Testy
+{
+    /// <summary>
+    /// Pomocnicze wywołania: prywatne metody i pola, okna modalne zamykane z timera.
+    /// </summary>
+    static class Wspolne
+    {
+        public static string Dane(string sPlik)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dane", sPlik);
+        }
+
+        public static object Wywolaj(object o, string sMetoda, params object[] args)
+        {
+            try
+            {
+                return o.GetType().GetMethod(sMetoda, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        public static T Pole<T>(object o, string sPole)
+        {
+            return (T)o.GetType().GetField(sPole, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static void UstawPole(object o, string sPole, object wartosc)
+        {
+            o.GetType().GetField(sPole, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, wartosc);
+        }
+
+        static string Teksty(Control c)
+        {
+            return String.Join(" ", new[] { c.Text }.Concat(c.Controls.Cast<Control>().Select(Teksty)).Where(s => s.Length > 0));
+        }
+
+        /// <summary>
+        /// Wykonuje akcję; każde nowe okno modalne dostaje obsługa (domyślnie: zamknięcie). Zwraca
+        /// tytuły i teksty tych okien.
+        /// </summary>
+        public static List<string> ObsluzOkna(Action akcja, Action<Form> obsluga = null)
+        {
+            List<string> lTeksty = new List<string>();
+            HashSet<Form> widziane = new HashSet<Form>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !widziane.Contains(f)).ToList())
+                    {
+                        widziane.Add(f);
+                        lTeksty.Add(Teksty(f));
+                        if (obsluga != null) obsluga(f); else f.Close();
+                    }
+                };
+                timer.Start();
+                akcja();
+            }
+            return lTeksty;
+        }
+
+        public static T Kontrolka<T>(Control c, string sNazwa) where T : Control
+        {
+            return (T)c.Controls.Find(sNazwa, true).First();
+        }
+    }
+}
