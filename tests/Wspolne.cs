@@ -68,7 +68,9 @@ namespace Testy
                     {
                         widziane.Add(f);
                         lTeksty.Add(Teksty(f));
-                        if (obsluga != null) obsluga(f); else f.Close();
+                        // Poza obsługą Tick: okno otwarte przez obsługę też musi dostać swój tick.
+                        Form okno = f;
+                        okno.BeginInvoke((Action)(() => { if (obsluga != null) obsluga(okno); else okno.Close(); }));
                     }
                 };
                 timer.Start();
@@ -80,6 +82,52 @@ namespace Testy
         public static T Kontrolka<T>(Control c, string sNazwa) where T : Control
         {
             return (T)c.Controls.Find(sNazwa, true).First();
+        }
+    }
+}
+
+namespace Testy
+{
+    /// <summary>
+    /// Zastępczy SQL Server (stubs/SqlSerwer) na wolnym porcie pętli zwrotnej, z danymi w folderze tymczasowym.
+    /// </summary>
+    public sealed class SerwerSql : IDisposable
+    {
+        readonly Process proces;
+        readonly string sFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        public readonly int Port;
+
+        public SerwerSql()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            Port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string sDll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "SqlSerwer", "bin", "Debug", "net10.0", "SqlSerwer.dll");
+            proces = Process.Start(new ProcessStartInfo("dotnet", String.Format("\"{0}\" {1} \"{2}\"", sDll, Port, sFolder)) { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", Port)) return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        public string ConnectionString
+        {
+            get { return String.Format("Data Source=127.0.0.1,{0};Initial Catalog=Nexo_Demo;Persist Security Info=False;User ID=sa;Password=Demo.Nexo1", Port); }
+        }
+
+        public void Dispose()
+        {
+            proces.Kill();
+            proces.WaitForExit();
+            Directory.Delete(sFolder, true);
         }
     }
 }

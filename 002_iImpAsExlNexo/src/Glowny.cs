@@ -19,6 +19,7 @@ using InsERT.Moria.Asortymenty;
 using InsERT.Moria.Waluty;
 using InsERT.Moria.Slowniki;
 using InsERT.Moria.CennikiICeny;
+using InsERT.Moria.Magazyny;
 using InsERT.Mox.BibliotekaDokumentow.ObiektyBiznesowe;
 using System.Diagnostics;
 using LinqHelper;
@@ -197,8 +198,7 @@ namespace i_ImpAsExlNexo
                             }
                             string sUsrSubiekt = DlaNexo.Pomocne.DajLoginDla(_login, sConStr);
 
-                            // _isConnected is set from the operator login, but the block below
-                            // sets it to true again once the SQL login object has been created.
+                            // _isConnected is set from the operator login only.
                             _isConnected = NexoHelperClass.Core.NexoHelperClass.Sfera.ZalogujOperatora(sUsrSubiekt, _haslo);
                             sfera = NexoHelperClass.Core.NexoHelperClass.Sfera;
 
@@ -206,7 +206,6 @@ namespace i_ImpAsExlNexo
                             {
                                 sConn.Open();
                                 DlaNexo.LogowanieNexo loguj = new DlaNexo.LogowanieNexo(Properties.Settings.Default.LogonUser, sConn, false);
-                                _isConnected = true;
                                 id_usera = _isConnected ? loguj.IdUsera : 0;
                             }
                         }
@@ -1753,13 +1752,12 @@ namespace i_ImpAsExlNexo
                     catch
                     {
                     }
-                    // The minimum stock level is set for every warehouse of the unit; the
+                    // The minimum stock level is set for every warehouse of the session; the
                     // MagazynGlowny test above has an empty body. Text that does not parse as a
                     // decimal is ignored.
                     if (sValue.Length > 0)
                     {
-                        var jo = new JednostkaOrganizacyjna();
-                        var magazyny = jo.Magazyny;
+                        var magazyny = sfera.PodajObiektTypu<IMagazyny>().Dane.Wszystkie();
                         foreach (Magazyn mag in magazyny)
                         {
                             if (mag.MagazynGlowny)
@@ -1785,8 +1783,7 @@ namespace i_ImpAsExlNexo
                     // The optimum stock level is set only for the main warehouse.
                     if (sValue.Length > 0)
                     {
-                        var jo = new JednostkaOrganizacyjna();
-                        var magazyny = jo.Magazyny;
+                        var magazyny = sfera.PodajObiektTypu<IMagazyny>().Dane.Wszystkie();
                         foreach (Magazyn mag in magazyny)
                         {
                             if (mag.MagazynGlowny)
@@ -2021,7 +2018,7 @@ namespace i_ImpAsExlNexo
                             if (kProd == null)
                             {
                                 NexoHelperClass.Core.NexoHelperClass.Kontrahent_DodajPodmiot(new SubObjects.SubKontrahent() { Nazwa = sValue, NazwaPelna = sValue, Symbol = sKontProducent });
-                                kProd = NexoHelperClass.Core.NexoHelperClass.Kontrahent_Szukaj(sValue, NexoHelperClass.Core.NexoRozpoznajKontrahentaPo.Nip);
+                                kProd = NexoHelperClass.Core.NexoHelperClass.Kontrahent_Szukaj(sValue, NexoHelperClass.Core.NexoRozpoznajKontrahentaPo.Nazwa);
                             }
                             var kp = oTw.Producent.Ustaw(kProd);
                             if (sSymbolProducenta.Length > 0)
@@ -2089,11 +2086,12 @@ namespace i_ImpAsExlNexo
 
                     // The item must be saved before the price lists are updated, because
                     // price-list positions are matched by the saved item's symbol. Save errors are
-                    // only printed. Prices are still attempted afterwards, but zapisano stays
-                    // false.
+                    // printed and the row counts as skipped. Prices are still attempted afterwards,
+                    // but zapisano stays false.
                     if (!oTw.Zapisz())
                     {
                         oTw.WypiszBledy();
+                        iIlePominieto++;
                     }
                     else
                     {
@@ -2579,6 +2577,7 @@ namespace i_ImpAsExlNexo
             this.radButton_Wybierz = new Telerik.WinControls.UI.RadButton();
             this.radLabelWynik = new Telerik.WinControls.UI.RadLabel();
             this.radLabelPlikExcel = new Telerik.WinControls.UI.RadLabel();
+            this.radButton_ZaakDocel = new Telerik.WinControls.UI.RadButton();
             wizardPage2 = new Telerik.WinControls.UI.WizardPage();
             wizardPage3 = new Telerik.WinControls.UI.WizardPage();
             radMenuItem2 = new Telerik.WinControls.UI.RadMenuItem();
@@ -2790,6 +2789,7 @@ namespace i_ImpAsExlNexo
             this.wizardPage1.Controls.Add(this.radProgressBar);
             this.wizardPage1.Controls.Add(this.radLog);
             this.wizardPage1.Controls.Add(this.radButton2);
+            this.wizardPage1.Controls.Add(this.radButton_ZaakDocel);
             this.wizardPage1.Controls.Add(this.radButton1);
             this.wizardPage1.Controls.Add(this.radGroupBox1);
             this.wizardPage1.Controls.Add(this.radButton_PrzywrocMapowanie);
@@ -2824,6 +2824,15 @@ namespace i_ImpAsExlNexo
             this.radLog.Text = "Przeglądaj log";
             this.radLog.Visible = false;
             this.radLog.Click += new System.EventHandler(this.radLog_Click);
+            // 
+            // radButton_ZaakDocel
+            // 
+            this.radButton_ZaakDocel.Location = new System.Drawing.Point(4, 85);
+            this.radButton_ZaakDocel.Name = "radButton_ZaakDocel";
+            this.radButton_ZaakDocel.Size = new System.Drawing.Size(150, 28);
+            this.radButton_ZaakDocel.TabIndex = 2;
+            this.radButton_ZaakDocel.Text = "Kolumny cenników";
+            this.radButton_ZaakDocel.Click += new System.EventHandler(this.radButton_ZaakDocel_Click);
             // 
             // radButton2
             // 
