@@ -25,6 +25,7 @@ namespace Testy
         {
             this.serwer = serwer;
             Ustawienia.Reset();
+            if (serwer == null) return;
             Ustawienia["StringPolaczenia"] = DlaNexo.Pomocne.Szyfrujv2(serwer.ConnectionString);
             Ustawienia["LogonUser"] = DlaNexo.Pomocne.Szyfrujv2("1|Administrator|admin1");
         }

@@ -47,9 +47,14 @@ namespace Testy
             o.GetType().GetField(sPole, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, wartosc);
         }
 
+        public static IEnumerable<Control> Wszystkie(Control c)
+        {
+            return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Wszystkie));
+        }
+
         static string Teksty(Control c)
         {
-            return String.Join(" ", new[] { c.Text }.Concat(c.Controls.Cast<Control>().Select(Teksty)).Where(s => s.Length > 0));
+            return String.Join(" ", Wszystkie(c).Select(k => k.Text).Where(s => s.Length > 0));
         }
 
         /// <summary>
