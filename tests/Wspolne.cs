@@ -110,7 +110,7 @@ namespace Testy
             l.Stop();
             string sDll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "SqlSerwer", "bin", "Debug", "net10.0", "SqlSerwer.dll");
             proces = Process.Start(new ProcessStartInfo("dotnet", String.Format("\"{0}\" {1} \"{2}\"", sDll, Port, sFolder)) { UseShellExecute = false });
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < 300; i++)
             {
                 try
                 {

@@ -65,6 +65,11 @@ namespace Telerik.WinControls.UI
 
     public class RadRadioButton : RadioButton, ISupportInitialize
     {
+        public RadRadioButton()
+        {
+            AutoSize = true;
+        }
+
         public CheckState CheckState
         {
             get { return Checked ? CheckState.Checked : CheckState.Unchecked; }
