@@ -29,6 +29,7 @@ namespace Testy
             Assert.Equal("grupa", mapowanie["Grupa"]);
             Assert.Equal("", mapowanie["Kolor"]);
 
+            excel.TabelaMapingu.Rows[excel.TabelaMapingu.Rows.Count - 1]["Destination"] = "(brak)";
             DataTable dt = excel.CzytajExcel("").Tables[0];
             Assert.Equal(new[] { "symbol", "nazwa", "rodzaj", "grupa" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(3, dt.Rows.Count);

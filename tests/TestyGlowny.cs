@@ -25,6 +25,8 @@ namespace Testy
         {
             this.serwer = serwer;
             Ustawienia.Reset();
+            // Pod Mono Reset w nowym procesie nie przywraca wartości domyślnych.
+            foreach (SettingsProperty p in Ustawienia.Properties) Ustawienia[p.Name] = new SettingsPropertyValue(p).PropertyValue;
             if (serwer == null) return;
             Ustawienia["StringPolaczenia"] = DlaNexo.Pomocne.Szyfrujv2(serwer.ConnectionString);
             Ustawienia["LogonUser"] = DlaNexo.Pomocne.Szyfrujv2("1|Administrator|admin1");

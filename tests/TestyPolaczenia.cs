@@ -53,17 +53,17 @@ namespace Testy
                 Wspolne.Kontrolka<RadTextBoxControl>(f, "radTBLogin").Text = "sa";
                 Wspolne.Kontrolka<TextBox>(f, "tbHaslo").Text = "Demo.Nexo1";
                 Klik(f, "radButtonOdswiez");
-                Wspolne.Kontrolka<ComboBox>(f, "cbUzytkownik").SelectedItem = "Jan Kowalski";
-                Wspolne.Kontrolka<TextBox>(f, "tbHasloUzytkownika").Text = "jan123";
+                Wspolne.Kontrolka<ComboBox>(f, "cbUzytkownik").SelectedItem = "Anna Nowak";
+                Wspolne.Kontrolka<TextBox>(f, "tbHasloUzytkownika").Text = "anna1";
                 Klik(f, "radButtonOK");
             });
             Assert.Equal(serwer.ConnectionString, DlaNexo.Pomocne.Deszyfrujv2((string)Ustawienia["StringPolaczenia"]));
-            Assert.Equal("2|Jan Kowalski|jan123", DlaNexo.Pomocne.Deszyfrujv2((string)Ustawienia["LogonUser"]));
+            Assert.Equal("3|Anna Nowak|anna1", DlaNexo.Pomocne.Deszyfrujv2((string)Ustawienia["LogonUser"]));
             Assert.Contains(komunikaty, k => k.Contains("Brak aktywnej licecnji"));
 
             komunikaty = Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radMenuPolaczenie_Click", null, EventArgs.Empty), f => Klik(f, "radButtonOK"));
             Assert.Equal(serwer.ConnectionString, DlaNexo.Pomocne.Deszyfrujv2((string)Ustawienia["StringPolaczenia"]));
-            Assert.Equal("2|Jan Kowalski|jan123", DlaNexo.Pomocne.Deszyfrujv2((string)Ustawienia["LogonUser"]));
+            Assert.Equal("3|Anna Nowak|anna1", DlaNexo.Pomocne.Deszyfrujv2((string)Ustawienia["LogonUser"]));
             Assert.Single(komunikaty);
         }
 
@@ -110,11 +110,13 @@ namespace Testy
             Glowny g = Otworz();
             Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "SprawdzDB"));
             string sLicencja = null;
+            // Treść ma postać klucza, ale podpis jest zmyślony: żaden prawdziwy klucz nie powstaje.
+            string sZmyslony = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("5250001009|i_ImpAsExlNexo|1.0|2030-01-31|3|0|NR-1|Dystrybutor")) + ".ZmFsc3k=";
             var komunikaty = Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radMenuLicencjaPobierz_Click", null, EventArgs.Empty), f =>
             {
                 if (f is DlaNexo.LicencjaDla ld)
                 {
-                    Wspolne.Kontrolka<RadTextBoxControl>(f, "radTBLicencja").Text = "QUJDREVG.R0hJSktM";
+                    Wspolne.Kontrolka<RadTextBoxControl>(f, "radTBLicencja").Text = sZmyslony;
                     Klik(f, "radButtonOK");
                     sLicencja = ld.Licencja;
                     Klik(f, "radButtonAnuluj");
@@ -126,7 +128,7 @@ namespace Testy
             });
             Assert.Equal("", sLicencja);
             Assert.Contains(komunikaty, k => k.Contains("Klucz licencji jest nieprawidłowy"));
-            Assert.NotEqual("QUJDREVG.R0hJSktM", new DlaNexo.Licencja("", "", "").PobierzLicencjeDB(serwer.ConnectionString, (string)Ustawienia["Nazwa"], (string)Ustawienia["Wersja"]));
+            Assert.NotEqual(sZmyslony, new DlaNexo.Licencja("", "", "").PobierzLicencjeDB(serwer.ConnectionString, (string)Ustawienia["Nazwa"], (string)Ustawienia["Wersja"]));
         }
 
         [Fact]

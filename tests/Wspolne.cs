@@ -65,6 +65,7 @@ namespace Testy
         {
             List<string> lTeksty = new List<string>();
             HashSet<Form> widziane = new HashSet<Form>();
+            Exception blad = null;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -75,12 +76,13 @@ namespace Testy
                         lTeksty.Add(Teksty(f));
                         // Poza obsługą Tick: okno otwarte przez obsługę też musi dostać swój tick.
                         Form okno = f;
-                        okno.BeginInvoke((Action)(() => { if (obsluga != null) obsluga(okno); else okno.Close(); }));
+                        okno.BeginInvoke((Action)(() => { try { if (obsluga != null) obsluga(okno); else okno.Close(); } catch (Exception ex) { blad = blad ?? ex; okno.Close(); } }));
                     }
                 };
                 timer.Start();
                 akcja();
             }
+            if (blad != null) throw blad;
             return lTeksty;
         }
 
