@@ -50,7 +50,11 @@ namespace Testy
         [Fact]
         public void Import_TworzyPozycjeZKolumnami_Demo10Wierszy_BezNazwyPominiety()
         {
-            string sWynik = Importuj(Przygotuj(), false);
+            Glowny g = Przygotuj();
+            Wspolne.NaWierzchu(Wspolne.Pole<RadRadioButton>(g, "radRBNadpisuj"));
+            Wspolne.NaWierzchu(Wspolne.Pole<RadRadioButton>(g, "radRBPomijaj"));
+            string sWynik = Importuj(g, false);
+            Wspolne.NaWierzchu(Wspolne.Pole<RadLabel>(g, "radLabelWynik"));
 
             Assert.StartsWith("Wszytkich pozycji: 10, wczytanych: 9, pominiętych: 1.", sWynik);
             Assert.Contains("1. - Dodawanie TW-001 - OK", sWynik);

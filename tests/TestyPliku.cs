@@ -32,6 +32,8 @@ namespace Testy
         public void WybierzPlik_ZapisujeSciezkeIBudujeMapowanie_WyczyscUsuwa()
         {
             Glowny g = Otworz();
+            Wspolne.NaWierzchu(Wspolne.Pole<RadButton>(g, "radButton_Wybierz"));
+            Wspolne.NaWierzchu(Wspolne.Pole<RadButton>(g, "radButton_Wyczysc"));
             string sPlik = Wspolne.Dane("import.xlsx");
             Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radButton_Wybierz_Click", null, EventArgs.Empty), f =>
             {
@@ -52,6 +54,7 @@ namespace Testy
         {
             Ustawienia["PlikExcel"] = Wspolne.Dane("import.xlsx");
             Glowny g = Otworz();
+            Wspolne.NaWierzchu(Wspolne.Pole<RadButton>(g, "radPodglad"));
             Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radPodglad_Click", null, EventArgs.Empty), f =>
             {
                 RadGridView siatka = f.Controls.OfType<RadGridView>().Single();

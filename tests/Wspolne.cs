@@ -90,6 +90,19 @@ namespace Testy
         {
             return (T)c.Controls.Find(sNazwa, true).First();
         }
+
+        /// <summary>
+        /// Kontrolka jest w swoim środku na wierzchu: żadna widoczna kontrolka w rodzicach aż do okna jej nie przykrywa.
+        /// </summary>
+        public static void NaWierzchu(Control k)
+        {
+            System.Drawing.Point pt = new System.Drawing.Point(k.Width / 2, k.Height / 2);
+            for (Control c = k; !(c is Form); c = c.Parent)
+            {
+                pt.Offset(c.Location);
+                Assert.Same(c, c.Parent.GetChildAtPoint(pt, GetChildAtPointSkip.Invisible));
+            }
+        }
     }
 }
 

@@ -2858,10 +2858,10 @@ namespace i_ImpAsExlNexo
             this.radGroupBox1.Controls.Add(this.radRBNadpisuj);
             this.radGroupBox1.FooterText = "";
             this.radGroupBox1.HeaderText = "";
-            this.radGroupBox1.Location = new System.Drawing.Point(957, 12);
+            this.radGroupBox1.Location = new System.Drawing.Point(830, 0);
             this.radGroupBox1.Name = "radGroupBox1";
             this.radGroupBox1.Padding = new System.Windows.Forms.Padding(10, 20, 10, 10);
-            this.radGroupBox1.Size = new System.Drawing.Size(233, 67);
+            this.radGroupBox1.Size = new System.Drawing.Size(360, 44);
             this.radGroupBox1.Text = "";
             ((Telerik.WinControls.Primitives.FillPrimitive)(this.radGroupBox1.GetChildAt(0).GetChildAt(0))).BackColor = System.Drawing.Color.White;
             ((Telerik.WinControls.Primitives.FillPrimitive)(this.radGroupBox1.GetChildAt(0).GetChildAt(0))).GradientPercentage = 0F;
@@ -2887,7 +2887,7 @@ namespace i_ImpAsExlNexo
             // radRBPomijaj
             // 
             this.radRBPomijaj.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.radRBPomijaj.Location = new System.Drawing.Point(4, 38);
+            this.radRBPomijaj.Location = new System.Drawing.Point(160, 16);
             this.radRBPomijaj.Name = "radRBPomijaj";
             this.radRBPomijaj.Size = new System.Drawing.Size(93, 18);
             this.radRBPomijaj.TabIndex = 8;
@@ -2937,7 +2937,7 @@ namespace i_ImpAsExlNexo
             // 
             // 
             this.radPanel1.RootElement.EnableElementShadow = false;
-            this.radPanel1.Size = new System.Drawing.Size(1191, 426);
+            this.radPanel1.Size = new System.Drawing.Size(1191, 396);
             this.radPanel1.TabIndex = 0;
             ((Telerik.WinControls.Primitives.FillPrimitive)(this.radPanel1.GetChildAt(0).GetChildAt(0))).BindProperty(Telerik.WinControls.Primitives.FillPrimitive.BackColorProperty, this.radPanel1.GetChildAt(0).GetChildAt(0), Telerik.WinControls.Primitives.FillPrimitive.BackColor2Property, true, Telerik.WinControls.Data.ValueResetMode.None);
             ((Telerik.WinControls.Primitives.FillPrimitive)(this.radPanel1.GetChildAt(0).GetChildAt(0))).BindProperty(Telerik.WinControls.Primitives.FillPrimitive.BackColor2Property, this.radPanel1.GetChildAt(0).GetChildAt(0), Telerik.WinControls.Primitives.FillPrimitive.BackColor3Property, true, Telerik.WinControls.Data.ValueResetMode.None);

@@ -82,6 +82,13 @@ namespace Telerik.WinControls.UI
             set { Checked = value == ToggleState.On; }
         }
 
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            // Jak RadRadioButton: szerokość według tekstu, także gdy projektant podał mniejszy Size.
+            if (AutoSize) Size = PreferredSize;
+        }
+
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
