@@ -35,10 +35,14 @@ namespace Testy
             Wspolne.NaWierzchu(Wspolne.Pole<RadButton>(g, "radButton_Wybierz"));
             Wspolne.NaWierzchu(Wspolne.Pole<RadButton>(g, "radButton_Wyczysc"));
             string sPlik = Wspolne.Dane("import.xlsx");
+            // Jak użytkownik, w dowolnym folderze startowym: najpierw folder pliku, potem jego nazwa.
             Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radButton_Wybierz_Click", null, EventArgs.Empty), f =>
             {
-                Wspolne.Wszystkie(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sPlik;
-                Wspolne.Wszystkie(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                foreach (string sTekst in new[] { Path.GetDirectoryName(sPlik), Path.GetFileName(sPlik) })
+                {
+                    Wspolne.Wszystkie(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sTekst;
+                    Wspolne.Wszystkie(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                }
             });
             Assert.Equal(sPlik, Ustawienia["PlikExcel"]);
             Assert.Equal(sPlik, Wspolne.Pole<RadLabel>(g, "radLabelPlikExcel").Text);

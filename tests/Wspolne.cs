@@ -76,7 +76,16 @@ namespace Testy
                         lTeksty.Add(Teksty(f));
                         // Poza obsługą Tick: okno otwarte przez obsługę też musi dostać swój tick.
                         Form okno = f;
-                        okno.BeginInvoke((Action)(() => { try { if (obsluga != null) obsluga(okno); else okno.Close(); } catch (Exception ex) { blad = blad ?? ex; okno.Close(); } }));
+                        okno.BeginInvoke((Action)(() =>
+                        {
+                            try { if (obsluga != null) obsluga(okno); else okno.Close(); }
+                            catch (Exception ex)
+                            {
+                                // Także okna pod nim (np. dialog pod komunikatem), inaczej akcja nie wraca.
+                                blad = blad ?? ex;
+                                foreach (Form w in new[] { okno }.Concat(widziane.Where(w => w.Visible)).Distinct().ToList()) w.Close();
+                            }
+                        }));
                     }
                 };
                 timer.Start();
