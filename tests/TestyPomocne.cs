@@ -44,7 +44,8 @@ namespace Testy
                 f.Controls.Add(mk);
                 f.Show();
                 DataTable dt = Mapowanie();
-                mk.ZasilGrida(dt, new List<string> { "symbol", "nazwa", "opis", "grupa" });
+                List<string> wzorcowe = new List<string> { "symbol", "nazwa", "opis", "grupa" };
+                mk.ZasilGrida(dt, wzorcowe);
                 List<string> wolne = Wspolne.Pole<List<string>>(mk, "lPozostaleKolumny");
                 Assert.Equal(new[] { "(brak)", "opis", "grupa" }, wolne);
 
@@ -60,6 +61,11 @@ namespace Testy
 
                 mk.UsunMapowanie();
                 Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal("", r["Destination"]));
+
+                // Ponowne zasilenie tą samą listą jej nie czyści.
+                mk.ZasilGrida(dt, wzorcowe);
+                Assert.Equal(new[] { "symbol", "nazwa", "opis", "grupa" }, wzorcowe);
+                Assert.Equal(new[] { "(brak)", "symbol", "nazwa", "opis", "grupa" }, wolne);
             }
         }
     }

@@ -28,7 +28,7 @@ namespace PomocneExcel
         {
             lPozostaleKolumny.Clear();
             this.lKolumnyWzorcowe.Clear();
-            this.lKolumnyWzorcowe = lKolumnyWzorcowe;
+            this.lKolumnyWzorcowe = new List<string>(lKolumnyWzorcowe);
 
             dtTabelaMapowania = dtTabela;
             radGridViewKolumny.DataSource = dtTabelaMapowania;
@@ -82,8 +82,8 @@ namespace PomocneExcel
         }
 
         /// <summary>
-        /// Clears every Destination to an empty string and offers all expected names again.
-        /// "(brak)" is added only if it is absent.
+        /// Clears every Destination to an empty string and offers "(brak)" and all expected names
+        /// again, each once.
         /// </summary>
         public void UsunMapowanie()
         {
@@ -91,6 +91,8 @@ namespace PomocneExcel
             {
                 dtTabelaMapowania.Rows[i]["Destination"] = "";
             }
+
+            lPozostaleKolumny.Clear();
 
             if (!lPozostaleKolumny.Contains("(brak)"))
             {
@@ -141,8 +143,8 @@ namespace PomocneExcel
         }
 
         /// <summary>
-        /// Puts the cell's current value back among the choices so the user can keep it, and stores
-        /// it for CellEndEdit. The predicate ignores its argument, so jest is true exactly when the
+        /// Puts the cell's current value back among the choices so the user can keep it, unless it
+        /// is "(brak)" or empty, and stores it for CellEndEdit. The predicate ignores its argument, so jest is true exactly when the
         /// list already holds "(brak)".
         /// </summary>
         private void radGridViewKolumny_CellBeginEdit(object sender, GridViewCellCancelEventArgs e)
@@ -151,7 +153,7 @@ namespace PomocneExcel
             bool jest = sbr.All(s => lPozostaleKolumny.Contains(sbr));
             if (!jest) { lPozostaleKolumny.Insert(0, sbr);}
             curcell = radGridViewKolumny.CurrentCell.Value.ToString();
-            lPozostaleKolumny.Add(curcell);
+            if (curcell != sbr && curcell != "") lPozostaleKolumny.Add(curcell);
         }        
     }
 }
