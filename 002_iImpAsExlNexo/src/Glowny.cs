@@ -940,6 +940,7 @@ namespace i_ImpAsExlNexo
                             doc.Dane.Opis = "Zdjęcie 1";
                             doc.Dane.Szerokosc = img.Width;
                             doc.Dane.Wysokosc = img.Height;
+                            img.Dispose();
                             doc.Dane.Typ = sType;
 
                             doc.Dane.Rozmiar = f.Length;
@@ -977,6 +978,7 @@ namespace i_ImpAsExlNexo
                             doc.Dane.Opis = "Zdjęcie 2";
                             doc.Dane.Szerokosc = img.Width;
                             doc.Dane.Wysokosc = img.Height;
+                            img.Dispose();
                             doc.Dane.Typ = sType;
 
                             doc.Dane.Rozmiar = f.Length;
@@ -1014,6 +1016,7 @@ namespace i_ImpAsExlNexo
                             doc.Dane.Opis = "Zdjęcie 3";
                             doc.Dane.Szerokosc = img.Width;
                             doc.Dane.Wysokosc = img.Height;
+                            img.Dispose();
                             doc.Dane.Typ = sType;
 
                             doc.Dane.Rozmiar = f.Length;
@@ -1051,6 +1054,7 @@ namespace i_ImpAsExlNexo
                             doc.Dane.Opis = "Zdjęcie 4";
                             doc.Dane.Szerokosc = img.Width;
                             doc.Dane.Wysokosc = img.Height;
+                            img.Dispose();
                             doc.Dane.Typ = sType;
 
                             doc.Dane.Rozmiar = f.Length;
@@ -1088,6 +1092,7 @@ namespace i_ImpAsExlNexo
                             doc.Dane.Opis = "Zdjęcie 5";
                             doc.Dane.Szerokosc = img.Width;
                             doc.Dane.Wysokosc = img.Height;
+                            img.Dispose();
                             doc.Dane.Typ = sType;
 
                             doc.Dane.Rozmiar = f.Length;
@@ -2248,6 +2253,7 @@ namespace i_ImpAsExlNexo
             }
             finally
             {
+                if (oTw != null) oTw.Dispose();
             }
             return zapisano;
         }
@@ -2437,8 +2443,8 @@ namespace i_ImpAsExlNexo
             // The profile stores the mapping currently shown in the grid, not the one held in
             // pomExcel.
             ZapisProfilu f = new ZapisProfilu(new Profil() { PlikExcel = pomExcel.PlikExcel, TabelaMapingu = mapowanieKolumn1.DajTabeleMapowania(), KolumnyWzorcowe = pomExcel.getList(Properties.Settings.Default.KolumnyDocelowe).ToArray() });
-            f.ShowDialog();
-            RadMessageBox.Show(this, "Poprawnie zapisano profil importu", "Zapisano Profil", MessageBoxButtons.OK, RadMessageIcon.Info);
+            if (f.ShowDialog() == DialogResult.OK)
+                RadMessageBox.Show(this, "Poprawnie zapisano profil importu", "Zapisano Profil", MessageBoxButtons.OK, RadMessageIcon.Info);
         }
 
         private void radMenuPomoc_Click(object sender, EventArgs e)
@@ -2503,9 +2509,9 @@ namespace i_ImpAsExlNexo
 
 
         /// <summary>
-        /// Adds a net and a brutto target column for every price list with status 1. The settings
-        /// are not saved here, so the columns persist only for this session unless something else
-        /// saves them.
+        /// Adds a net and a brutto target column, unless already there, for every price list with
+        /// status 1. The settings are not saved here, so the columns persist only for this session
+        /// unless something else saves them.
         /// </summary>
         private void doceloweUpload(string connectToNexoDB)
         {
@@ -2518,14 +2524,18 @@ namespace i_ImpAsExlNexo
                     var read = cmd.ExecuteReader();
                     while (read.Read())
                     {
-                        Properties.Settings.Default.KolumnyDocelowe.Add(String.Format("Cena netto {0}", (string)read["tytul"]));
-                        Properties.Settings.Default.KolumnyDocelowe.Add(String.Format("Cena brutto {0}", (string)read["tytul"]));
+                        if (!Properties.Settings.Default.KolumnyDocelowe.Contains(String.Format("Cena netto {0}", (string)read["tytul"])))
+                            Properties.Settings.Default.KolumnyDocelowe.Add(String.Format("Cena netto {0}", (string)read["tytul"]));
+                        if (!Properties.Settings.Default.KolumnyDocelowe.Contains(String.Format("Cena brutto {0}", (string)read["tytul"])))
+                            Properties.Settings.Default.KolumnyDocelowe.Add(String.Format("Cena brutto {0}", (string)read["tytul"]));
                     }
                     ZasilKontrolki();
                 }
             }
             catch (Exception ex)
-            {}
+            {
+                MessageBox.Show(ex.Message, "doceloweUpload()");
+            }
         }
 
         #region Windows Form Designer generated code
