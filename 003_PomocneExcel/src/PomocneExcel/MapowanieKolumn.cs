@@ -144,8 +144,8 @@ namespace PomocneExcel
 
         /// <summary>
         /// Puts the cell's current value back among the choices so the user can keep it, unless it
-        /// is "(brak)" or empty, and stores it for CellEndEdit. The predicate ignores its argument, so jest is true exactly when the
-        /// list already holds "(brak)".
+        /// is "(brak)" or empty, and stores it for CellEndEdit. The predicate ignores its argument,
+        /// so jest is true exactly when the list already holds "(brak)".
         /// </summary>
         private void radGridViewKolumny_CellBeginEdit(object sender, GridViewCellCancelEventArgs e)
         {
