@@ -2524,10 +2524,12 @@ namespace i_ImpAsExlNexo
                     var read = cmd.ExecuteReader();
                     while (read.Read())
                     {
-                        if (!Properties.Settings.Default.KolumnyDocelowe.Contains(String.Format("Cena netto {0}", (string)read["tytul"])))
-                            Properties.Settings.Default.KolumnyDocelowe.Add(String.Format("Cena netto {0}", (string)read["tytul"]));
-                        if (!Properties.Settings.Default.KolumnyDocelowe.Contains(String.Format("Cena brutto {0}", (string)read["tytul"])))
-                            Properties.Settings.Default.KolumnyDocelowe.Add(String.Format("Cena brutto {0}", (string)read["tytul"]));
+                        string sNetto = String.Format("Cena netto {0}", (string)read["tytul"]);
+                        string sBrutto = String.Format("Cena brutto {0}", (string)read["tytul"]);
+                        if (!Properties.Settings.Default.KolumnyDocelowe.Contains(sNetto))
+                            Properties.Settings.Default.KolumnyDocelowe.Add(sNetto);
+                        if (!Properties.Settings.Default.KolumnyDocelowe.Contains(sBrutto))
+                            Properties.Settings.Default.KolumnyDocelowe.Add(sBrutto);
                     }
                     ZasilKontrolki();
                 }
