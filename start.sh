@@ -6,4 +6,4 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
     dotnet stubs/SqlSerwer/bin/Debug/net10.0/SqlSerwer.dll 1433 &
     sleep 2
 fi
-MONO_IOMAP=all exec mono 002_iImpAsExlNexo/bin/Debug/net48/i_ImpAsExlNexo.exe
+MONO_IOMAP=all exec mono i_ImpAsExlNexo/bin/Debug/net48/i_ImpAsExlNexo.exe
