@@ -27,7 +27,6 @@ namespace PomocneExcel
         public void ZasilGrida(DataTable dtTabela, List<string> lKolumnyWzorcowe)
         {
             lPozostaleKolumny.Clear();
-            this.lKolumnyWzorcowe.Clear();
             this.lKolumnyWzorcowe = new List<string>(lKolumnyWzorcowe);
 
             dtTabelaMapowania = dtTabela;
@@ -123,7 +122,7 @@ namespace PomocneExcel
             {
                 lPozostaleKolumny.Remove(sZmieniony);
 
-                bool jest = sbr.All(s => lPozostaleKolumny.Contains(sbr));
+                bool jest = lPozostaleKolumny.Contains(sbr);
 
                 if (!jest) { lPozostaleKolumny.Insert(0, sbr); }
 
@@ -144,13 +143,12 @@ namespace PomocneExcel
 
         /// <summary>
         /// Puts the cell's current value back among the choices so the user can keep it, unless it
-        /// is "(brak)" or empty, and stores it for CellEndEdit. The predicate ignores its argument,
-        /// so jest is true exactly when the list already holds "(brak)".
+        /// is "(brak)" or empty, and stores it for CellEndEdit.
         /// </summary>
         private void radGridViewKolumny_CellBeginEdit(object sender, GridViewCellCancelEventArgs e)
         {
             String sbr = "(brak)";
-            bool jest = sbr.All(s => lPozostaleKolumny.Contains(sbr));
+            bool jest = lPozostaleKolumny.Contains(sbr);
             if (!jest) { lPozostaleKolumny.Insert(0, sbr);}
             curcell = radGridViewKolumny.CurrentCell.Value.ToString();
             if (curcell != sbr && curcell != "") lPozostaleKolumny.Add(curcell);
