@@ -53,7 +53,6 @@ namespace Pomocne
 		{
 			if (!String.IsNullOrEmpty(sFileName))
 			{
-				dtTabelaMapingu = null;
 				dtTabelaMapingu = new DataTable("TabelaMapowania");
 
 				DataColumn column = new DataColumn();
@@ -66,18 +65,15 @@ namespace Pomocne
 				column.ColumnName = "Destination";
 				dtTabelaMapingu.Columns.Add(column);
 
-				DataSet dsKolumny;
-				dsKolumny = CzytajKolumnyExcel();
+				DataSet dsKolumny = CzytajKolumnyExcel();
 
 				DataTable dtKolumny = dsKolumny.Tables[0];
 
-				int i = 0;
 				foreach (DataColumn kolumna in dtKolumny.Columns)
 				{
-					string sKolumna = dtKolumny.Columns[i].ColumnName.ToString().Trim();
+					string sKolumna = kolumna.ColumnName.Trim();
 
-					DataRow workRow;
-					workRow = dtTabelaMapingu.NewRow();
+					DataRow workRow = dtTabelaMapingu.NewRow();
 					workRow["Source"] = sKolumna;
 
 					string sSzukana = sKolumna.ToLower();
@@ -91,8 +87,6 @@ namespace Pomocne
 						workRow["Destination"] = "";
 					}
 					dtTabelaMapingu.Rows.Add(workRow);
-
-					i++;
 				}
 			}
 		}
@@ -119,8 +113,6 @@ namespace Pomocne
 				using (OleDbCommand cmd = new OleDbCommand())
 				{
 					cmd.Connection = conn;
-					// get all Sheets:
-					DataTable dtSheet = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
 
 					DataTable dt = new DataTable();
 
@@ -255,11 +247,8 @@ namespace Pomocne
 
                 OleDbCommand cmd = new OleDbCommand();
                 cmd.Connection = conn;
-                // get all Sheets:
-                DataTable dtSheet = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
 
                 DataTable dt = new DataTable();
-
 
                 cmd.CommandText = "SELECT * FROM [" + sheetNames[0] + "]";
 
@@ -269,9 +258,6 @@ namespace Pomocne
                 adap.Fill(dt);
 
                 dsExcelArkusze.Tables.Add(dt);
-
-                cmd = null;
-                conn.Close();
 
                 return dsExcelArkusze;
             }
