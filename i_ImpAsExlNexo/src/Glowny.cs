@@ -98,7 +98,6 @@ namespace i_ImpAsExlNexo
                 if (_isConnected)
                 {
                     bLadowanie = true;
-                    string sConStr = DlaNexo.Pomocne.Deszyfrujv2(Properties.Settings.Default.StringPolaczenia);
                     // The decrypted LogonUser value is pipe-separated. Element 0 is taken as the
                     // user id here, and elements 1 and 2 are taken as the login and password in
                     // ZrobPolaczenieSferaSubiekt.
@@ -441,7 +440,7 @@ namespace i_ImpAsExlNexo
 
         private void radMenuPolaczenie_Click(object sender, EventArgs e)
         {
-            String sConnection = Properties.Settings.Default.StringPolaczenia.ToString();
+            String sConnection = Properties.Settings.Default.StringPolaczenia;
             DlaNexo.ParametryPolaczeniaNexo ppn = new DlaNexo.ParametryPolaczeniaNexo(Properties.Settings.Default.StringPolaczenia, Properties.Settings.Default.LogonUser);
             ppn.ShowDialog();
             if (ppn.DialogResult == DialogResult.OK)
@@ -450,9 +449,8 @@ namespace i_ImpAsExlNexo
                 Properties.Settings.Default.LogonUser = ppn.Get_User;
                 Properties.Settings.Default.Save();
                 sConStr = DlaNexo.Pomocne.Deszyfrujv2(Properties.Settings.Default.StringPolaczenia);
-                String sTmpConn = Properties.Settings.Default.StringPolaczenia.ToString();
                 // The tool reconnects only when the stored connection text actually changed.
-                if (sConnection != sTmpConn)
+                if (sConnection != Properties.Settings.Default.StringPolaczenia)
                 {
                     Cursor = Cursors.WaitCursor;
                     ZakonczPolaczenieSfera();
@@ -1161,7 +1159,7 @@ namespace i_ImpAsExlNexo
                             var indx = kol.IndexOf("pole ");
                             string pole = kol.Substring(21);
                             int p;
-                            Boolean r = Int32.TryParse(pole, out p);
+                            Int32.TryParse(pole, out p);
 
                             if (indx > -1)
                             {
@@ -1180,19 +1178,14 @@ namespace i_ImpAsExlNexo
                                     {
                                         if (p == 1)
                                         {
-                                            var s1 = oTw.Dane.PolaWlasne.PoleWlasne1;
                                             oTw.Dane.PolaWlasne.PoleWlasne1 = sValue;
-                                            var s = oTw.Dane.PolaWlasne.PoleWlasne1;
-
                                         }
                                         else if (p == 2)
                                         {
-                                            var s1 = oTw.Dane.PolaWlasne.PoleWlasne2;
                                             oTw.Dane.PolaWlasne.PoleWlasne2 = sValue;
                                         }
                                         else if (p == 3)
                                         {
-                                            var s1 = oTw.Dane.PolaWlasne.PoleWlasne3;
                                             oTw.Dane.PolaWlasne.PoleWlasne3 = sValue;
                                         }
                                         else if (p == 4)
@@ -1320,7 +1313,7 @@ namespace i_ImpAsExlNexo
                         var jmTwPodst = oTw.Dane.JednostkiMiar.Where(j => j.JednostkaMiary.Symbol == sSymbolJm).FirstOrDefault();
                         if (jmTwPodst == null)
                         {
-                            JednostkaMiaryAsortymentu jmTwPodstawowa = oTw.JednostkiMiary.DodajPodstawowaJednostkeMiary(jm);
+                            oTw.JednostkiMiary.DodajPodstawowaJednostkeMiary(jm);
                         }
                     }
 
@@ -2366,8 +2359,7 @@ namespace i_ImpAsExlNexo
                 PlikExcel = pomExcel.PlikExcel, 
                 TabelaMapingu = pomExcel.TabelaMapingu
             };
-            string s = prf.ToString();
-            Properties.Settings.Default.Profil = s;
+            Properties.Settings.Default.Profil = prf.ToString();
         }
 
         private void WczytajProfil()
