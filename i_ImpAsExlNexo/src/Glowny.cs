@@ -1877,18 +1877,18 @@ namespace i_ImpAsExlNexo
                     #endregion
 
                     #region Dostawcy
-                    string sKontDostawcy = "";
-                    string sSymbolDostawcy = "";
-                    string sPwdceny = "";
+                    string sSymbolUDostawcy = "";
+                    string sWalutaDostawcy = "";
+                    string sCenaDostawcy = "";
                     // If any one of the four supplier columns is missing, reading stops there.
                     // Later variables stay empty, while earlier ones may already be filled.
                     try
                     {
                         sValue = "";
                         sValue = Convert.ToString(dr["dostawca"]);
-                        sKontDostawcy = Convert.ToString(dr["symbol u dostawcy"]);
-                        sSymbolDostawcy = Convert.ToString(dr["waluta ceny dostawcy"]);
-                        sPwdceny = Convert.ToString(dr["cena dostawcy"]);
+                        sSymbolUDostawcy = Convert.ToString(dr["symbol u dostawcy"]);
+                        sWalutaDostawcy = Convert.ToString(dr["waluta ceny dostawcy"]);
+                        sCenaDostawcy = Convert.ToString(dr["cena dostawcy"]);
                     }
                     catch
                     {
@@ -1919,62 +1919,62 @@ namespace i_ImpAsExlNexo
                                 var dd = oTw.Dostawcy.Dodaj(kDostw);
                                 if (dd != null)
                                 {
-                                    if (sSymbolDostawcy.Length > 0)
+                                    if (sWalutaDostawcy.Length > 0)
                                     {
                                         IWaluty waluta = sfera.PodajObiektTypu<IWaluty>();
                                         // The declared price is set only for the listed currency
                                         // codes. Decimal.Parse throws on an empty or malformed
                                         // price, and the catch below then drops the rest of the
                                         // supplier data for this row.
-                                        switch (sSymbolDostawcy)
+                                        switch (sWalutaDostawcy)
                                         {
                                             case "CHF":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.CHF;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "BYR":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.BYR;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "CZK":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.CZK;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "DKK":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.DKK;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "EUR":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.EUR;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "GBP":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.GBP;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "LTL":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.LTL;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "PLN":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.PLN;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "RUB":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.RUB;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "SEK":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.SEK;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "UAH":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.UAH;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                             case "USD":
                                                 dd.WalutaCenyDeklarowanej = waluta.DaneDomyslne.USD;
-                                                dd.CenaDeklarowana = Decimal.Parse(sPwdceny);
+                                                dd.CenaDeklarowana = Decimal.Parse(sCenaDostawcy);
                                                 break;
                                         }
                                     }
@@ -1989,16 +1989,16 @@ namespace i_ImpAsExlNexo
                     #endregion Dostawcy
 
                     #region producent
-                    string sKontProducent = "";
-                    string sSymbolProducenta = "";
-                    string sPwdcenyProducenta = "";
+                    string sSymbolUProducenta = "";
+                    string sWalutaProducenta = "";
+                    string sCenaProducenta = "";
                     try
                     {
                         sValue = "";
                         sValue = Convert.ToString(dr["producent"]);
-                        sKontProducent = Convert.ToString(dr["symbol u producenta"]);
-                        sSymbolProducenta = Convert.ToString(dr["waluta ceny producenta"]);
-                        sPwdcenyProducenta = Convert.ToString(dr["cena producenta"]);
+                        sSymbolUProducenta = Convert.ToString(dr["symbol u producenta"]);
+                        sWalutaProducenta = Convert.ToString(dr["waluta ceny producenta"]);
+                        sCenaProducenta = Convert.ToString(dr["cena producenta"]);
                     }
                     catch (Exception ex)
                     {
@@ -2015,62 +2015,62 @@ namespace i_ImpAsExlNexo
                             // full name, then searched for again before it is assigned.
                             if (kProd == null)
                             {
-                                NexoHelperClass.Core.NexoHelperClass.Kontrahent_DodajPodmiot(new SubObjects.SubKontrahent() { Nazwa = sValue, NazwaPelna = sValue, Symbol = sKontProducent });
+                                NexoHelperClass.Core.NexoHelperClass.Kontrahent_DodajPodmiot(new SubObjects.SubKontrahent() { Nazwa = sValue, NazwaPelna = sValue, Symbol = sSymbolUProducenta });
                                 kProd = NexoHelperClass.Core.NexoHelperClass.Kontrahent_Szukaj(sValue, NexoHelperClass.Core.NexoRozpoznajKontrahentaPo.Nazwa);
                             }
                             var kp = oTw.Producent.Ustaw(kProd);
-                            if (sSymbolProducenta.Length > 0)
+                            if (sWalutaProducenta.Length > 0)
                             {
                                 IWaluty waluta = sfera.PodajObiektTypu<IWaluty>();
-                                switch (sSymbolProducenta)
+                                switch (sWalutaProducenta)
                                 {
                                     case "CHF":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.CHF;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "BYR":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.BYR;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "CZK":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.CZK;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "DKK":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.DKK;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "EUR":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.EUR;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "GBP":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.GBP;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "LTL":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.LTL;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "PLN":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.PLN;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "RUB":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.RUB;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "SEK":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.SEK;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "UAH":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.UAH;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                     case "USD":
                                         kp.WalutaCenyDeklarowanej = waluta.DaneDomyslne.USD;
-                                        kp.CenaDeklarowana = Decimal.Parse(sPwdcenyProducenta);
+                                        kp.CenaDeklarowana = Decimal.Parse(sCenaProducenta);
                                         break;
                                 }
                             }
