@@ -82,7 +82,7 @@ namespace Testy
 
         static System.Collections.Generic.List<string> ZapiszProfil(Glowny g, string sNazwa)
         {
-            return Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radButton2_Click", null, EventArgs.Empty), f =>
+            return Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radButton_ZapiszProfil_Click", null, EventArgs.Empty), f =>
             {
                 if (f is ZapisProfilu)
                 {
@@ -95,7 +95,7 @@ namespace Testy
 
         static System.Collections.Generic.List<string> WczytajProfil(Glowny g, string sNazwa)
         {
-            return Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radButton1_Click_1", null, EventArgs.Empty), f =>
+            return Wspolne.ObsluzOkna(() => Wspolne.Wywolaj(g, "radButton_WczytajProfil_Click", null, EventArgs.Empty), f =>
             {
                 if (f is WyborProfilu)
                 {

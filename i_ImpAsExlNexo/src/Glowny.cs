@@ -72,8 +72,8 @@ namespace i_ImpAsExlNexo
         private RadProgressBar radProgressBar;
         private RadLabel radLabelWynik;
         private RadButton radLog;
-        private RadButton radButton1;
-        private RadButton radButton2;
+        private RadButton radButton_WczytajProfil;
+        private RadButton radButton_ZapiszProfil;
         private RadMenuItem radMenuItem1;
         private RadMenuItem radMenuItem2;
         private RadMenuItem radMenuLicencjaPobierz;
@@ -2386,7 +2386,7 @@ namespace i_ImpAsExlNexo
             
         }
 
-        private void radButton1_Click_1(object sender, EventArgs e)
+        private void radButton_WczytajProfil_Click(object sender, EventArgs e)
         {
             if (!String.IsNullOrEmpty(Properties.Settings.Default.Profil))
             {
@@ -2430,7 +2430,7 @@ namespace i_ImpAsExlNexo
             }
         }
 
-        private void radButton2_Click(object sender, EventArgs e)
+        private void radButton_ZapiszProfil_Click(object sender, EventArgs e)
         {
             // The profile stores the mapping currently shown in the grid, not the one held in
             // pomExcel.
@@ -2567,8 +2567,8 @@ namespace i_ImpAsExlNexo
             this.wizardPage1 = new Telerik.WinControls.UI.WizardPage();
             this.radProgressBar = new Telerik.WinControls.UI.RadProgressBar();
             this.radLog = new Telerik.WinControls.UI.RadButton();
-            this.radButton2 = new Telerik.WinControls.UI.RadButton();
-            this.radButton1 = new Telerik.WinControls.UI.RadButton();
+            this.radButton_ZapiszProfil = new Telerik.WinControls.UI.RadButton();
+            this.radButton_WczytajProfil = new Telerik.WinControls.UI.RadButton();
             this.radGroupBox1 = new Telerik.WinControls.UI.RadGroupBox();
             this.radRBPomijaj = new Telerik.WinControls.UI.RadRadioButton();
             this.radRBNadpisuj = new Telerik.WinControls.UI.RadRadioButton();
@@ -2590,8 +2590,8 @@ namespace i_ImpAsExlNexo
             this.wizardPage1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.radProgressBar)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLog)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radButton2)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radButton1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radButton_ZapiszProfil)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radButton_WczytajProfil)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radGroupBox1)).BeginInit();
             this.radGroupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.radRBPomijaj)).BeginInit();
@@ -2624,7 +2624,7 @@ namespace i_ImpAsExlNexo
             // 
             radMenuItem2.Name = "radMenuItem2";
             radMenuItem2.Text = "Zapisz profil";
-            radMenuItem2.Click += new System.EventHandler(this.radButton2_Click);
+            radMenuItem2.Click += new System.EventHandler(this.radButton_ZapiszProfil_Click);
             // 
             // radMenu1
             // 
@@ -2792,9 +2792,9 @@ namespace i_ImpAsExlNexo
             // 
             this.wizardPage1.Controls.Add(this.radProgressBar);
             this.wizardPage1.Controls.Add(this.radLog);
-            this.wizardPage1.Controls.Add(this.radButton2);
+            this.wizardPage1.Controls.Add(this.radButton_ZapiszProfil);
             this.wizardPage1.Controls.Add(this.radButton_ZaakDocel);
-            this.wizardPage1.Controls.Add(this.radButton1);
+            this.wizardPage1.Controls.Add(this.radButton_WczytajProfil);
             this.wizardPage1.Controls.Add(this.radGroupBox1);
             this.wizardPage1.Controls.Add(this.radButton_PrzywrocMapowanie);
             this.wizardPage1.Controls.Add(this.radButton_UsunMapowanie);
@@ -2838,23 +2838,23 @@ namespace i_ImpAsExlNexo
             this.radButton_ZaakDocel.Text = "Kolumny cenników";
             this.radButton_ZaakDocel.Click += new System.EventHandler(this.radButton_ZaakDocel_Click);
             // 
-            // radButton2
+            // radButton_ZapiszProfil
             // 
-            this.radButton2.Location = new System.Drawing.Point(330, 85);
-            this.radButton2.Name = "radButton2";
-            this.radButton2.Size = new System.Drawing.Size(164, 28);
-            this.radButton2.TabIndex = 2;
-            this.radButton2.Text = "Zapisz profil";
-            this.radButton2.Click += new System.EventHandler(this.radButton2_Click);
+            this.radButton_ZapiszProfil.Location = new System.Drawing.Point(330, 85);
+            this.radButton_ZapiszProfil.Name = "radButton_ZapiszProfil";
+            this.radButton_ZapiszProfil.Size = new System.Drawing.Size(164, 28);
+            this.radButton_ZapiszProfil.TabIndex = 2;
+            this.radButton_ZapiszProfil.Text = "Zapisz profil";
+            this.radButton_ZapiszProfil.Click += new System.EventHandler(this.radButton_ZapiszProfil_Click);
             // 
-            // radButton1
+            // radButton_WczytajProfil
             // 
-            this.radButton1.Location = new System.Drawing.Point(160, 85);
-            this.radButton1.Name = "radButton1";
-            this.radButton1.Size = new System.Drawing.Size(164, 28);
-            this.radButton1.TabIndex = 2;
-            this.radButton1.Text = "Wczytaj profil";
-            this.radButton1.Click += new System.EventHandler(this.radButton1_Click_1);
+            this.radButton_WczytajProfil.Location = new System.Drawing.Point(160, 85);
+            this.radButton_WczytajProfil.Name = "radButton_WczytajProfil";
+            this.radButton_WczytajProfil.Size = new System.Drawing.Size(164, 28);
+            this.radButton_WczytajProfil.TabIndex = 2;
+            this.radButton_WczytajProfil.Text = "Wczytaj profil";
+            this.radButton_WczytajProfil.Click += new System.EventHandler(this.radButton_WczytajProfil_Click);
             // 
             // radGroupBox1
             // 
@@ -3072,8 +3072,8 @@ namespace i_ImpAsExlNexo
             this.wizardPage1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.radProgressBar)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLog)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radButton2)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radButton1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radButton_ZapiszProfil)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radButton_WczytajProfil)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radGroupBox1)).EndInit();
             this.radGroupBox1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.radRBPomijaj)).EndInit();
