@@ -2541,7 +2541,6 @@ namespace i_ImpAsExlNexo
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            Telerik.WinControls.Data.BaseListWrapper baseListWrapper1 = new Telerik.WinControls.Data.BaseListWrapper();
             WizardPage wizardPage2;
             WizardPage wizardPage3;
             Telerik.WinControls.UI.RadMenuItem radMenuItem2;

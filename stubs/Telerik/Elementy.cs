@@ -238,10 +238,6 @@ namespace Telerik.WinControls.Primitives
 
 namespace Telerik.WinControls.Data
 {
-    public class BaseListWrapper
-    {
-    }
-
     public enum ValueResetMode { None }
 }
 
