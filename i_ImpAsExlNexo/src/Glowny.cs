@@ -2251,11 +2251,6 @@ namespace i_ImpAsExlNexo
             return zapisano;
         }
 
-        private void radButton1_Click(object sender, EventArgs e)
-        {
-
-        }
-
         private void radMenuKonfiguracja_Click(object sender, EventArgs e)
         {
 
